@@ -165,17 +165,21 @@ public static class Scenes
         Text multiplier = Label("Multiplier", "", 350, 650);
         multiplier.fontSize = 40;
         GameObject over = New("GameOver");
-        Label("GameOverTitle", "GAME OVER", 0, 300, over);
-        Button(manager, "Retry", -200, 0, over);
-        Button(manager, "Menu", 200, 0, over);
+        Text gameOver = Label("GameOverText", "GAME OVER", 0, 300, touch ? over : null);
+        if (touch)
+        {
+            Button(manager, "Retry", -200, 0, over);
+            Button(manager, "Menu", 200, 0, over);
+        }
         Add<GameManager>(manager, "foreBar", Picture("TimeBar", 0, 850), "depthText", Label("Depth", "", -350, 900), "scoreText", Label("Score", "", 0, 900),
             "firstInputText", Label("FirstInput", touch ? "TAP TO START" : "PRESS A KEY TO START", 0, 0), "multiplierText", multiplier,
             "powerUpText", Label("PowerUp", "", 0, 500), "gameOverGO", over, "deathSound", new AudioClip(),
             "hintObject1", Label("Hint1", touch ? "TAP LEFT OR RIGHT TO MOVE AND DIG" : "LEFT OR RIGHT TO MOVE AND DIG", 0, -500).gameObject,
             "hintObject2", Label("Hint2", touch ? "TAP THE BOTTOM TO DIG DOWN" : "DOWN TO DIG DOWN", 0, -600).gameObject,
             "hintObject3", Label("Hint3", "GOING DOWN ADDS TIME", 0, -700).gameObject);
-        Add<RetryPC>(manager, "options", new[] { Label("RetryOption", "RETRY", 0, -100), Label("MenuOption", "MENU", 0, -250) },
-            "gameOverText", Label("GameOverText", "GAME OVER", 0, 150), "arrow", Picture("Arrow", -250, 0));
+        // On the phone the buttons do RetryPC's work: it stays disabled and only shows the title.
+        Add<RetryPC>(manager, "options", touch ? new Text[0] : new[] { Label("RetryOption", "RETRY", 0, -100), Label("MenuOption", "MENU", 0, -250) },
+            "gameOverText", gameOver, "arrow", touch ? null : Picture("Arrow", -250, 0)).enabled = !touch;
         Add<SpawnManager>(New("SpawnManager"), "cubes", new[] { Block, Block, Block, HardBlock, Bomb }, "deeperCubes", new[] { Block, HardBlock, HardBlock, Bomb },
             "normalCubes", new[] { Block, HardBlock }, "playerGO", player, "leftSide", Wall, "rightSide", Wall);
         if (touch)
