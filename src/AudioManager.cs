@@ -37,10 +37,10 @@ public class AudioManager : MonoBehaviour
 
 
         // audioVolume 0 means sound on and 1 means muted. The song still starts while muted, so
-        // unmuting only has to raise its volume.
+        // unmuting only has to raise the volume; every song is muted, not only this one.
         if (GameControl.control.audioVolume == 1)
         {
-            playingSong.volume = 0;
+            ChangeVolumeSettings();
         }
     }
 	

@@ -178,8 +178,7 @@ public class GameControl : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Only the file is cleared; in-memory stats stay until the next Load, and the next Save writes
-	/// them back.
+	/// Clears the file and loads it back, so the live values are cleared too.
 	/// </summary>
 	public void ResetCurrentSave()
 	{
@@ -194,5 +193,6 @@ public class GameControl : MonoBehaviour
 		data.audioVolume = 0;
 		data.gametime = 0.0f;
 		File.WriteAllText(Application.persistentDataPath + "/playerInfo.dat", JsonUtility.ToJson(data));
+		Load();
 	}
 }

@@ -75,9 +75,6 @@ void Start()
 
 	void Update()
 	{
-		// The ratio is taken before clamping, so for one frame the bar can exceed full width or go
-		// negative.
-		float tempTime = curTime / maxTime;
 		if(curTime > maxTime)
 		{
 			curTime = maxTime;
@@ -93,6 +90,7 @@ void Start()
 			}
 			playerDead = true;
 		}
+		float tempTime = curTime / maxTime;
 		foreBar.transform.localScale = new Vector2(tempTime, 1.0f);
 
 
@@ -198,12 +196,13 @@ void Start()
     {
     	multiplierText.fontSize = fontSize + 20;
     	multiplierText.transform.Rotate(0, 0, 45);
-    	// The 0.1 second bump enlarges text; the 45 degree rotation is never undone.
+    	// The 0.1 second bump enlarges and turns the text, then puts both back.
     	scoreText.fontSize = 60;
     	yield return new WaitForSeconds(waitTime);
 
     	scoreText.fontSize = 50;
     	multiplierText.fontSize = fontSize;
+    	multiplierText.transform.Rotate(0, 0, -45);
     }
 
 	private void DifficultRate()

@@ -30,10 +30,7 @@ public class LocalLeaderboard : MonoBehaviour
 
 		if (topTenScore.Count > 10)
 		{
-			for (int i = 10; i < topTenScore.Count; i++)
-			{
-				topTenScore.RemoveAt(i);
-			}
+			topTenScore.RemoveRange(10, topTenScore.Count - 10);
 		}
 	}
 }

@@ -94,7 +94,7 @@ public class MenuPC : MonoBehaviour
 			delay = 0.2f; 
 		}
 
-		if (Input.GetAxisRaw(vertical) < 0 && arrowInt < listOfTexts.Length && delay < 0 && !overlayStuff)
+		if (Input.GetAxisRaw(vertical) < 0 && arrowInt < listOfTexts.Length - 1 && delay < 0 && !overlayStuff)
 		{
 			arrowInt += 1; 
 			delay = 0.2f; 
@@ -226,7 +226,7 @@ public class MenuPC : MonoBehaviour
 			string answer;
 
 				answer = String.Format("{0:D2}:{1:D2}:{2:D2}", 
-				tt.Hours, 
+				(int)tt.TotalHours, 
 				tt.Minutes, 
 				tt.Seconds);
 

@@ -108,8 +108,7 @@ public class MenuScript : MonoBehaviour
 	}
 
     /// <summary>
-    /// Takes effect in stats only after the file is reloaded; GameControl's live values stay
-    /// unchanged.
+    /// Clears the save and GameControl's live values, so the stats show it at once.
     /// </summary>
     private void Reset()
     {
@@ -194,9 +193,8 @@ public class MenuScript : MonoBehaviour
         comboText.text = "HIGHEST COMBO" + '\n' + GameControl.control.highestMultiplier;
 
         var timeSpan = TimeSpan.FromSeconds(GameControl.control.gametime);
-        // TimeSpan.Hours wraps at 24, so totals over a day show only the remainder, e.g. 25 hours
-        // reads 01.
-        string playTime = string.Format("{0:D2}:{1:D2}:{2:D2}", timeSpan.Hours, timeSpan.Minutes, timeSpan.Seconds);
+        // Whole hours, so 25 hours reads 25.
+        string playTime = string.Format("{0:D2}:{1:D2}:{2:D2}", (int)timeSpan.TotalHours, timeSpan.Minutes, timeSpan.Seconds);
 
         timePlayedText.text = "TIME IN GAME" + '\n' + playTime;
 

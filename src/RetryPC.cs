@@ -61,7 +61,7 @@ public class RetryPC : MonoBehaviour
 				delay = 0.2f; 
 			}
 
-			if (Input.GetAxisRaw (vertical) < 0 && arrowInt < options.Length && delay < 0 && !pressed) 
+			if (Input.GetAxisRaw (vertical) < 0 && arrowInt < options.Length - 1 && delay < 0 && !pressed) 
 			{
 				arrowInt += 1; 
 				delay = 0.2f; 
