@@ -34,7 +34,14 @@ public class Session
         string line;
         while (!Engine.quit && (line = Console.ReadLine()) != null)
         {
-            Console.WriteLine(session.Do(line));
+            try
+            {
+                Console.WriteLine(session.Do(line));
+            }
+            catch (FormatException)
+            {
+                Console.WriteLine(Help);
+            }
         }
         if (Engine.quit)
         {

@@ -93,6 +93,20 @@ public class RuleTests : Play
     }
 
     [Fact]
+    public void DeeperRowsTakeMoreBombsAndTheDeeperCubes()
+    {
+        Start("GameScene_PC");
+        SpawnManager spawn = Find<SpawnManager>();
+        foreach ((int depth, int bombs) in new[] { (31, 3), (131, 4) })
+        {
+            Dive(depth);
+            Do("wait 0.1");
+            Assert.Equal(bombs, Get(spawn, "maxBombsInRow"));
+        }
+        Assert.Same(Get(spawn, "deeperCubes"), Get(spawn, "cubes"));
+    }
+
+    [Fact]
     public void DepthAchievementIsReportedAtItsDepth()
     {
         Start("GameScene_PC");

@@ -254,7 +254,7 @@ namespace UnityEngine
         {
             foreach (Component c in go.components.ToArray())
             {
-                if (c is MonoBehaviour script && !go.Dead)
+                if (c is MonoBehaviour script)
                 {
                     Call(script, "OnTriggerEnter2D", other);
                 }

@@ -103,7 +103,7 @@ namespace UnityEngine
             GameObject copy = new GameObject(source.name + "(Clone)");
             copy.tag = source.tag;
             copy.layer = source.layer;
-            copy.activeSelf = source.activeSelf;
+            copy.SetActive(source.activeSelf);
             copy.transform.position = position;
             copy.transform.localScale = source.transform.localScale;
             foreach (Component c in source.components)
@@ -153,7 +153,6 @@ namespace UnityEngine
     {
         public string tag = "Untagged";
         public int layer;
-        internal bool activeSelfValue = true;
         internal bool keptOnLoad;
         internal readonly List<Component> components = new List<Component>();
         public readonly Transform transform;
@@ -165,11 +164,7 @@ namespace UnityEngine
             Engine.objects.Add(this);
         }
 
-        public bool activeSelf
-        {
-            get { return activeSelfValue; }
-            internal set { activeSelfValue = value; }
-        }
+        public bool activeSelf { get; private set; } = true;
 
         public bool activeInHierarchy
         {
