@@ -220,15 +220,7 @@ namespace UnityEngine
         // A trigger collider that newly overlaps another tells the scripts of both objects.
         private static void Triggers()
         {
-            List<BoxCollider2D> colliders = new List<BoxCollider2D>();
-            foreach (GameObject go in Objects)
-            {
-                BoxCollider2D box = go.GetComponent<BoxCollider2D>();
-                if (box != null && box.enabled && go.activeInHierarchy)
-                {
-                    colliders.Add(box);
-                }
-            }
+            List<BoxCollider2D> colliders = Colliders();
             HashSet<(Collider2D, Collider2D)> overlapping = new HashSet<(Collider2D, Collider2D)>();
             for (int i = 0; i < colliders.Count; i++)
             {
@@ -248,6 +240,21 @@ namespace UnityEngine
                 }
             }
             touching = overlapping;
+        }
+
+        /// <summary>The enabled box colliders of the live, active objects.</summary>
+        internal static List<BoxCollider2D> Colliders()
+        {
+            List<BoxCollider2D> colliders = new List<BoxCollider2D>();
+            foreach (GameObject go in Objects)
+            {
+                BoxCollider2D box = go.GetComponent<BoxCollider2D>();
+                if (box != null && box.enabled && go.activeInHierarchy)
+                {
+                    colliders.Add(box);
+                }
+            }
+            return colliders;
         }
 
         private static void Tell(GameObject go, Collider2D other)

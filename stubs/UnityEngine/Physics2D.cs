@@ -119,10 +119,9 @@ namespace UnityEngine
         private static List<RaycastHit2D> Hits(Vector2 origin, Vector2 direction, float distance, int layerMask)
         {
             List<RaycastHit2D> hits = new List<RaycastHit2D>();
-            foreach (GameObject go in Engine.Objects)
+            foreach (BoxCollider2D box in Engine.Colliders())
             {
-                BoxCollider2D box = go.GetComponent<BoxCollider2D>();
-                if (box == null || !box.enabled || !go.activeInHierarchy || (layerMask & (1 << go.layer)) == 0)
+                if ((layerMask & (1 << box.gameObject.layer)) == 0)
                 {
                     continue;
                 }
