@@ -236,7 +236,7 @@ void Start()
 
 			if(multiplier >= 60 && shownPowerUptext == false)
 			{
-				StartCoroutine("ShowPowerUp", 2);
+				StartCoroutine("ShowPowerUp", 2f);
 				shownPowerUptext = true;
 			}
 
@@ -245,9 +245,10 @@ void Start()
 		{
 			multiplierText.text = string.Empty;
 			multiplier = 1;
+			fontSize = 40;
 			if(shownPowerUptext == true)
 			{
-				StartCoroutine("ShowPowerUpDecrease", 2);
+				StartCoroutine("ShowPowerUpDecrease", 2f);
 			}
 			
 			shownPowerUptext = false;

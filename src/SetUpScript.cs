@@ -15,7 +15,7 @@ public class SetUpScript : MonoBehaviour
 	{
 		fdMng = FindObjectOfType(typeof(FadeManager)) as FadeManager;
 		fdMng.state = FadeManager.states.fadeToClear;
-		StartCoroutine("Fade", 1);
+		StartCoroutine("Fade", 1f);
 	}
 
 	void Update()

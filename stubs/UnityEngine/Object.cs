@@ -312,12 +312,18 @@ namespace UnityEngine
     {
         internal bool awoken, started;
 
-        // Runs the named coroutine up to its first yield now; the rest resumes after Update.
+        // Runs the named coroutine up to its first yield now; the rest resumes after Update. As in
+        // the engine, the value is passed as it is: one of another type (1 for a float) starts nothing.
         public Coroutine StartCoroutine(string methodName, object value = null)
         {
             MethodInfo method = GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
             ParameterInfo[] parameters = method.GetParameters();
-            object[] args = parameters.Length == 0 ? null : new object[] { Convert.ChangeType(value, parameters[0].ParameterType) };
+            if (parameters.Length > 0 && (value == null || value.GetType() != parameters[0].ParameterType))
+            {
+                Debug.Log("Failed to call " + methodName + ": it takes a " + parameters[0].ParameterType.Name);
+                return null;
+            }
+            object[] args = parameters.Length == 0 ? null : new object[] { value };
             Coroutine routine = new Coroutine { owner = this, steps = (IEnumerator)method.Invoke(this, args) };
             Engine.Resume(routine);
             return routine;
