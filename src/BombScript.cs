@@ -28,7 +28,6 @@ public class BombScript : MonoBehaviour
     // Use this for initialization
     void Start()
     {
-        Ray2D ray = new Ray2D(transform.position, transform.up);
         // Collects colliders named like a spawned bomb within 2.2 units above. With three or more
         // hits, this bomb is replaced by a plain block, which keeps tall bomb stacks from forming.
         RaycastHit2D[] hits = Physics2D.RaycastAll(transform.position, transform.up, 2.2f);
@@ -81,37 +80,37 @@ public class BombScript : MonoBehaviour
     void PlantExplosions()
     {
         //go right
-        Vector2 goUp = new Vector2(transform.position.x + 1, transform.position.y);
+        Vector2 goRight = new Vector2(transform.position.x + 1, transform.position.y);
         // Each tile is spawned with charges 1 and given the next tile further out, so each arm can
         // spread one more step.
-        GameObject newBombUp = Instantiate(bombExplosionObject, goUp, Quaternion.identity) as GameObject;
-        newBombUp.GetComponent<ExplosionScript>().charges = 1;
-        goUp.x += 1;
-        newBombUp.GetComponent<ExplosionScript>().nextExplosionPos = goUp;
+        GameObject explosionRight = Instantiate(bombExplosionObject, goRight, Quaternion.identity);
+        explosionRight.GetComponent<ExplosionScript>().charges = 1;
+        goRight.x += 1;
+        explosionRight.GetComponent<ExplosionScript>().nextExplosionPos = goRight;
 
 
         //go left
-        Vector2 goDown = new Vector2(transform.position.x - 1, transform.position.y);
-        GameObject newBombDown = Instantiate(bombExplosionObject, goDown, Quaternion.identity) as GameObject;
-        newBombDown.GetComponent<ExplosionScript>().charges = 1;
-        goDown.x -=  1;
-        newBombDown.GetComponent<ExplosionScript>().nextExplosionPos = goDown;
+        Vector2 goLeft = new Vector2(transform.position.x - 1, transform.position.y);
+        GameObject explosionLeft = Instantiate(bombExplosionObject, goLeft, Quaternion.identity);
+        explosionLeft.GetComponent<ExplosionScript>().charges = 1;
+        goLeft.x -=  1;
+        explosionLeft.GetComponent<ExplosionScript>().nextExplosionPos = goLeft;
 
 
         //go down
-        Vector2 goLeft = new Vector2(transform.position.x , transform.position.y - 1);
-        GameObject newBombLeft = Instantiate(bombExplosionObject, goLeft, Quaternion.identity) as GameObject;
-        newBombLeft.GetComponent<ExplosionScript>().charges = 1;
-        goLeft.y -= 1;
-        newBombLeft.GetComponent<ExplosionScript>().nextExplosionPos = goLeft;
+        Vector2 goDown = new Vector2(transform.position.x , transform.position.y - 1);
+        GameObject explosionDown = Instantiate(bombExplosionObject, goDown, Quaternion.identity);
+        explosionDown.GetComponent<ExplosionScript>().charges = 1;
+        goDown.y -= 1;
+        explosionDown.GetComponent<ExplosionScript>().nextExplosionPos = goDown;
 
 
         //go up
-        Vector2 goRight = new Vector2(transform.position.x , transform.position.y + 1);
-        GameObject newBombRight = Instantiate(bombExplosionObject, goRight, Quaternion.identity) as GameObject;
-        newBombRight.GetComponent<ExplosionScript>().charges = 1;
-        goRight.y += 1;
-        newBombRight.GetComponent<ExplosionScript>().nextExplosionPos = goRight;
+        Vector2 goUp = new Vector2(transform.position.x , transform.position.y + 1);
+        GameObject explosionUp = Instantiate(bombExplosionObject, goUp, Quaternion.identity);
+        explosionUp.GetComponent<ExplosionScript>().charges = 1;
+        goUp.y += 1;
+        explosionUp.GetComponent<ExplosionScript>().nextExplosionPos = goUp;
 
 
         // Assumes a CameraScript and a GameManager are in the scene; the results are used without

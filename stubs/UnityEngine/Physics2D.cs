@@ -62,17 +62,6 @@ namespace UnityEngine
         }
     }
 
-    public struct Ray2D
-    {
-        public Vector2 origin, direction;
-
-        public Ray2D(Vector2 origin, Vector2 direction)
-        {
-            this.origin = origin;
-            this.direction = direction;
-        }
-    }
-
     public struct LayerMask
     {
         private static readonly List<string> names = new List<string> { "Default" };
