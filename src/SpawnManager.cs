@@ -7,9 +7,9 @@ public class SpawnManager : MonoBehaviour
 
 	public int rowsToSpawn = 5;
 	private int heightPos = -1;
-	private int widhtPos = -2;
+	private int widthPos = -2;
 	private int currentRowsSpawned;
-	private int ran;
+	private int randomIndex;
     private List<GameObject> currentRow = new List<GameObject>();
     private List<GameObject> bombsInThisRow = new List<GameObject>();
     private int lengthInList = 1;
@@ -64,28 +64,28 @@ public class SpawnManager : MonoBehaviour
 			{
 				if(bombsInRow < maxBombsInRow)
 				{
-					ran = UnityEngine.Random.Range(0, cubes.Length );
+					randomIndex = UnityEngine.Random.Range(0, cubes.Length );
 				}
 				else
 				{
 					// The last cubes entry counts as a bomb; once a row has its limit, the
 					// exclusive upper bound leaves it out.
-					ran = UnityEngine.Random.Range(0, cubes.Length -1 );
+					randomIndex = UnityEngine.Random.Range(0, cubes.Length -1 );
 				}
 
-				if(ran == cubes.Length -1)
+				if(randomIndex == cubes.Length -1)
 				{
 					bombsInRow++;
 				}
-				currentRow.Add(cubes[ran].gameObject);
+				currentRow.Add(cubes[randomIndex]);
 			}
 
 			foreach(GameObject obj in currentRow)
 			{
 
-				Vector2 cubePos = new Vector2(widhtPos, heightPos);
-				GameObject cloneObject = Instantiate(obj, cubePos, Quaternion.identity) as GameObject;
-				widhtPos += 1;
+				Vector2 cubePos = new Vector2(widthPos, heightPos);
+				Instantiate(obj, cubePos, Quaternion.identity);
+				widthPos += 1;
 			}
 
 			//Instantiate the sideObjects
@@ -96,7 +96,7 @@ public class SpawnManager : MonoBehaviour
 
 			bombsInRow = 0;
 			currentRow.Clear();
-			widhtPos = -2;
+			widthPos = -2;
 			heightPos -= 1;
 			currentRowsSpawned += 1;
 		}
