@@ -22,7 +22,7 @@ public class MenuPC : MonoBehaviour
 	private string vertical = "Vertical";
 	private string submitButton = "Submit";
 
-	private bool overlayStuff = false;
+	private bool overlayOpen = false;
 
 	private bool volumeBool = false;
 
@@ -61,14 +61,14 @@ public class MenuPC : MonoBehaviour
 			volumeText.text = "MUSIC & SFX OFF";
 		}
 
-		foreach (GameObject lmaoGo in InfoSpace) 
+		foreach (GameObject infoObject in InfoSpace) 
 		{
-			lmaoGo.SetActive (false);
+			infoObject.SetActive (false);
 		}
 
-		foreach (GameObject chuj in	statsGO)
+		foreach (GameObject statsObject in	statsGO)
 		{
-			chuj.SetActive (false);
+			statsObject.SetActive (false);
 		}
 			
 	}
@@ -88,13 +88,13 @@ public class MenuPC : MonoBehaviour
 
 		// Movement is locked while an info or stats overlay is open, so the next submit closes
 		// that same overlay.
-		if (Input.GetAxisRaw(vertical) > 0 && arrowInt > 0 && delay < 0 && !overlayStuff)
+		if (Input.GetAxisRaw(vertical) > 0 && arrowInt > 0 && delay < 0 && !overlayOpen)
 		{
 			arrowInt -= 1; 
 			delay = 0.2f; 
 		}
 
-		if (Input.GetAxisRaw(vertical) < 0 && arrowInt < listOfTexts.Length - 1 && delay < 0 && !overlayStuff)
+		if (Input.GetAxisRaw(vertical) < 0 && arrowInt < listOfTexts.Length - 1 && delay < 0 && !overlayOpen)
 		{
 			arrowInt += 1; 
 			delay = 0.2f; 
@@ -123,54 +123,54 @@ public class MenuPC : MonoBehaviour
 		 
 		if (arrowInt == 1)
 		{
-			if (!overlayStuff)
+			if (!overlayOpen)
 			{
-				foreach (GameObject lmaoGo in InfoSpace) 
+				foreach (GameObject infoObject in InfoSpace) 
 				{
-					lmaoGo.SetActive (true);
+					infoObject.SetActive (true);
 				}
 
 				fdMng.FadeToInfo (); 
 			}
 
-			if (overlayStuff) 
+			if (overlayOpen) 
 			{
-				foreach (GameObject lmaoGo in InfoSpace)
+				foreach (GameObject infoObject in InfoSpace)
 				{
-					lmaoGo.SetActive (false);		
+					infoObject.SetActive (false);		
 				}
 
 				fdMng.state = FadeManager.states.fadeToClearFade; 
 			}
 
 			// Flipped after both branches so only one of them runs per press.
-			overlayStuff = !overlayStuff; 
+			overlayOpen = !overlayOpen; 
 		}
 
 		if (arrowInt == 2)
 		{
-			if (!overlayStuff)
+			if (!overlayOpen)
 			{
-				foreach (GameObject chuj in statsGO) 
+				foreach (GameObject statsObject in statsGO) 
 				{
-					chuj.SetActive (true);
+					statsObject.SetActive (true);
 				}
 
 			
 				fdMng.FadeToInfo (); 
 			}
 
-			if (overlayStuff)
+			if (overlayOpen)
 			{
-				foreach (GameObject chuj in	statsGO) 
+				foreach (GameObject statsObject in	statsGO) 
 				{
-					chuj.SetActive (false);
+					statsObject.SetActive (false);
 				}
 
 				fdMng.state = FadeManager.states.fadeToClearFade; 
 			}
 
-			overlayStuff = !overlayStuff; 
+			overlayOpen = !overlayOpen; 
 		}
 
 		if (arrowInt == 3) 
@@ -220,32 +220,26 @@ public class MenuPC : MonoBehaviour
 
 
 		// gametime is in seconds; 3725 s shows as 01:02:05.
-		float t = GameControl.control.gametime;
-			TimeSpan tt = TimeSpan.FromSeconds(t);
+		TimeSpan playTime = TimeSpan.FromSeconds(GameControl.control.gametime);
 
-			string answer;
-
-				answer = String.Format("{0:D2}:{1:D2}:{2:D2}", 
-				(int)tt.TotalHours, 
-				tt.Minutes, 
-				tt.Seconds);
+		string answer = String.Format("{0:D2}:{1:D2}:{2:D2}", 
+			(int)playTime.TotalHours, 
+			playTime.Minutes, 
+			playTime.Seconds);
 
 		timePlayedText.text = "TIME IN GAME" + '\n' + answer;
 
-		float num1 = GameControl.control.gametime;
 		// Reads 0 before any game is played, avoiding a division by zero. 600 s over 4 games gives
 		// 150 s, shown as 02:30.
-		float avt = GameControl.control.gamesPlayed > 0 ? num1 / GameControl.control.gamesPlayed : 0f;
+		float averageSeconds = GameControl.control.gamesPlayed > 0 ? GameControl.control.gametime / GameControl.control.gamesPlayed : 0f;
 
-		TimeSpan avTimeT = TimeSpan.FromSeconds(avt);
+		TimeSpan averageTime = TimeSpan.FromSeconds(averageSeconds);
 
-		string aanswer;
-
-		aanswer = String.Format("{0:D2}:{1:D2}", 
-			avTimeT.Minutes, 
-			avTimeT.Seconds);
+		string averageAnswer = String.Format("{0:D2}:{1:D2}", 
+			averageTime.Minutes, 
+			averageTime.Seconds);
 		
-		averagePlayTime.text = "AVERAGE TIME PER GAME" + '\n' + aanswer;
+		averagePlayTime.text = "AVERAGE TIME PER GAME" + '\n' + averageAnswer;
 
 	}
 }
