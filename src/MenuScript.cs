@@ -200,10 +200,10 @@ public class MenuScript : MonoBehaviour
 
 
         // Guards division by zero when no game has been played.
-        float averagePlaytimeInt = GameControl.control.gamesPlayed > 0 ? GameControl.control.gametime/GameControl.control.gamesPlayed : 0f;
-        var timeSpan2 = TimeSpan.FromSeconds(averagePlaytimeInt);
+        float averagePlaytimeSeconds = GameControl.control.gamesPlayed > 0 ? GameControl.control.gametime/GameControl.control.gamesPlayed : 0f;
+        var averageTimeSpan = TimeSpan.FromSeconds(averagePlaytimeSeconds);
         // Only minutes and seconds are shown; an average over an hour drops the hours.
-        string averagePlaytime = string.Format("{0:D2}:{1:D2}", timeSpan2.Minutes, timeSpan2.Seconds);
+        string averagePlaytime = string.Format("{0:D2}:{1:D2}", averageTimeSpan.Minutes, averageTimeSpan.Seconds);
 
         averagePlayTime.text = "AVERAGE TIME PER GAME" + '\n' + averagePlaytime;
     }
