@@ -94,7 +94,7 @@ public class PlayerController : MonoBehaviour
                 // CheckObj resets currentLerp, so every strike, even on a bomb, costs a full step
                 // of cooldown.
                 CheckObj(cubeToTheRight);
-                PlayDeathSound();
+                PlayStrikeSound();
 
                 // Bombs are only lit here, never broken or walked into.
                 if (cubeToTheRight.name != "Bomb(Clone)")
@@ -149,7 +149,7 @@ public class PlayerController : MonoBehaviour
                 anim.SetTrigger("AttackSide");
 
                 CheckObj(cubeToTheLeft);
-                PlayDeathSound();
+                PlayStrikeSound();
 
                 if (cubeToTheLeft.name != "Bomb(Clone)")
                 {
@@ -200,7 +200,7 @@ public class PlayerController : MonoBehaviour
                 anim.SetTrigger("AttackSide");
 
                 CheckObj(cubeToTheDown);
-                PlayDeathSound();
+                PlayStrikeSound();
 
                 if (cubeToTheDown.name != "Bomb(Clone)")
                 {
@@ -312,7 +312,7 @@ public class PlayerController : MonoBehaviour
             anim.SetTrigger("AttackSide");
 
             CheckObj(cubeToTheRight);
-            PlayDeathSound();
+            PlayStrikeSound();
 
             if(cubeToTheRight.name != "Bomb(Clone)")
             {
@@ -344,7 +344,7 @@ public class PlayerController : MonoBehaviour
             graphics.transform.localScale = new Vector2(-1, 1);
             anim.SetTrigger("AttackSide");
             CheckObj(cubeToTheLeft);
-            PlayDeathSound();
+            PlayStrikeSound();
 
             if (cubeToTheLeft.name != "Bomb(Clone)")
             {
@@ -377,7 +377,7 @@ public class PlayerController : MonoBehaviour
             anim.SetTrigger("AttackSide");
 
             CheckObj(cubeToTheDown);
-            PlayDeathSound();
+            PlayStrikeSound();
 
             if (cubeToTheDown.name != "Bomb(Clone)")
             {
@@ -468,7 +468,7 @@ public class PlayerController : MonoBehaviour
     /// <summary>
     /// Plays strikeSfx only while audioVolume is 0, meaning sound on.
     /// </summary>
-    void PlayDeathSound()
+    void PlayStrikeSound()
     {
         if (GameControl.control.audioVolume == 0)
         {
