@@ -27,7 +27,7 @@ public class GameManager : MonoBehaviour
 	[SerializeField]
 	private GameObject gameOverGO;
 	public int multiplier = 1;
-	private float timeToAdd = 5f;
+	private float multiplierWindow = 5f;
 
 	[SerializeField]
 	private GameObject hintObject1, hintObject2, hintObject3;
@@ -90,8 +90,7 @@ void Start()
 			}
 			playerDead = true;
 		}
-		float tempTime = curTime / maxTime;
-		foreBar.transform.localScale = new Vector2(tempTime, 1.0f);
+		foreBar.transform.localScale = new Vector2(curTime / maxTime, 1.0f);
 
 
 		if(firstInput == false)
@@ -172,7 +171,7 @@ void Start()
 		{
 			curTime += timeToAdd;
 			// Each time pickup scores the current multiplier, e.g. multiplier 7 adds 7 points.
-			score += 1 * multiplier;
+			score += multiplier;
 		}
 	}
 
@@ -183,7 +182,7 @@ void Start()
 			multiplier += multi;
 			// Every multiplier gain resets a 5 second window; if it lapses the multiplier drops
 			// back to 1.
-			multiplierTimer = timeToAdd;
+			multiplierTimer = multiplierWindow;
 			StartCoroutine("Bump", 0.1f);
 			if(highestMultiplier < multiplier)
 			{
@@ -269,7 +268,7 @@ void Start()
 
 		// Called every frame, so an unlocked achievement is reported repeatedly while the
 		// condition holds.
-		ManagerAchievements();
+		ManageAchievements();
 	}
 
 	IEnumerator ShowPowerUp(float waitTime)
@@ -324,7 +323,7 @@ void Start()
 		}
 	}
 
-	private void ManagerAchievements()
+	private void ManageAchievements()
 	{
 		// Depth achievements use exact equality, so a depth step that skips the value would not
 		// report it.
